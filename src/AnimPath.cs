@@ -215,7 +215,6 @@ namespace Library
 				decimal last;
 				decimal spaceUp;
 				decimal spaceDown;
-				decimal oldRate;
 				int mode = 0;
 				int bumpIndex = 0;
 
@@ -434,12 +433,11 @@ namespace Library
 							{
 
 								// accelerate
-								oldRate = rate;
 								// Rate is clamped after each step, so StepMin and StepMax must
 								// both be set when StepFactor is nonzero; with the zero defaults
 								// every rate becomes 0 and the next step throws the stall
 								// exception.
-								rate = System.Math.Max(StepMin, System.Math.Min(StepMax, oldRate * StepFactor));
+								rate = System.Math.Max(StepMin, System.Math.Min(StepMax, rate * StepFactor));
 
 							} // accelerating
 
