@@ -343,7 +343,7 @@ namespace Library
 									break;
 
 								// negative direction
-								case - 1:
+								case -1:
 
 									// take step
 									value -= rate;
